@@ -1,4 +1,3 @@
-// Builds the level from the scripts and wires them as the Unity scene does.
 using TMPro;
 using UnityEngine;
 

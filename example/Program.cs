@@ -1,4 +1,3 @@
-// Plays the level from standard input, a line "x y seconds" a move.
 using System;
 using System.Linq;
 using UnityEngine;

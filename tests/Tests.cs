@@ -49,6 +49,7 @@ public class Tests
         var bomb = Assert.Single(GameObject.FindGameObjectsWithTag("Bomb"));
         Assert.Same(Level.BombMaterial, bomb.GetComponent<Renderer>().material);
         bomb.transform.position = Level.Ball.transform.position;
+        Place(Level.Ball.transform.position);
         Engine.Step();
         Assert.Equal(("That was a bomb...", 0f), (player.countText.text, player.speed));
     }

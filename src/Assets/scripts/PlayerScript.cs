@@ -11,6 +11,7 @@ public class PlayerScript : MonoBehaviour
     private Rigidbody rb;
     private float X, Y;
     private int count;
+    private bool gameOver;
 
     public SpawnCollectibles spawnCollectibles;
 
@@ -38,6 +39,11 @@ public class PlayerScript : MonoBehaviour
 
     void OnTriggerEnter(Collider other)
     {
+        if (gameOver)
+        {
+            return;
+        }
+
         GameObject gameObject = other.gameObject;
 
         if (gameObject.CompareTag("Pickup"))
@@ -61,6 +67,7 @@ public class PlayerScript : MonoBehaviour
     {
         countText.text = endMessage;
         speed = 0;
+        gameOver = true;
     }
 
     private void IncreaseScore()
