@@ -44,9 +44,9 @@ public class PlayerScript : MonoBehaviour
             return;
         }
 
-        GameObject gameObject = other.gameObject;
+        GameObject otherObject = other.gameObject;
 
-        if (gameObject.CompareTag("Pickup"))
+        if (otherObject.CompareTag("Pickup"))
         {
             IncreaseScore();
 
@@ -60,7 +60,7 @@ public class PlayerScript : MonoBehaviour
             EndGame("That was a bomb...");
         }
 
-        gameObject.SetActive(false);
+        otherObject.SetActive(false);
     }
 
     private void EndGame(string endMessage)
